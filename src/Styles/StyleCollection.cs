@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace EditorExtension.Styles
+{
+    public class StyleCollection : List<Style>
+    {
+    }
+}
