@@ -1,4 +1,4 @@
-// Example host: Host.exe MODE COURSE_DIR "SELECTED_HTML" COMMAND (see README.md).
+// Example host doing the host program's part (README.md).
 namespace Host
 {
     using System;

@@ -38,6 +38,7 @@ namespace EditorExtension.Tests
             SuperMemo.Mode = SMMode.Edit;
             Assert.False(command.Enabled);
             SuperMemo.Mode = SMMode.Browse;
+            Assert.True(command.Enabled);
             command.Execute();
             SuperMemo.Mode = SMMode.Learn;
             Assert.True(command.Enabled);

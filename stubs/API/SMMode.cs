@@ -1,4 +1,4 @@
-// Host API stand-in: the modes of the host's item editor.
+// Host API stand-in: the item editor's modes.
 namespace PluginSystem.API
 {
     public enum SMMode
