@@ -42,9 +42,7 @@ namespace EditorExtension
         /// </returns>
         public override Keys GetShortcut()
         {
-            // RButton (2) OR Space (0x20) gives 0x22, the key code for PageDown, so the shortcut
-            // is Alt+PageDown.
-            return Keys.RButton | Keys.Space | Keys.Alt;
+            return Keys.Alt | Keys.PageDown;
         }
 
         /// <summary>

@@ -42,9 +42,7 @@ namespace EditorExtension
         /// </returns>
         public override Keys GetShortcut()
         {
-            // LButton (1) OR Space (0x20) gives 0x21, the key code for PageUp, so the shortcut is
-            // Alt+PageUp.
-            return Keys.LButton | Keys.Space | Keys.Alt;
+            return Keys.Alt | Keys.PageUp;
         }
 
         /// <summary>
